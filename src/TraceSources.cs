@@ -24,7 +24,7 @@ namespace Tracing
 
             // Reached only when the name has no entry yet.
             traceSource = new TraceSource(name);
-            dic.TryAdd(name, traceSource);
+            traceSource = dic.GetOrAdd(name, traceSource);
             return traceSource;
         }
 
